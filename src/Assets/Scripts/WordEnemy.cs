@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class WordEnemy : MonoBehaviour
+{
+    public GameObject displayText;
+    // Use this for initialization
+    void Start ()
+    {
+        GetComponent<WordComponent>().word = (HardCodedWord)Random.Range(1, 7);
+        displayText.GetComponent<TextMesh>().text = GetComponent<WordComponent>().word.ToString();
+    }
+	
+	// Update is called once per frame
+	void Update ()
+    {
+		
+	}
+
+    public void DisplayText(bool i)
+    {
+        displayText.SetActive(i);
+    }
+
+    public void DestroyOwner()
+    {
+        Destroy(transform.parent.gameObject);
+    }
+}
