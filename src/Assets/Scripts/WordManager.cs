@@ -75,3 +75,19 @@ public class WordAttack : MonoBehaviour
         }
     }
 }
+
+public class WordManager : MonoBehaviour
+{
+    public List<GameObject> targetList = new List<GameObject>();
+
+    public void AddTarget(GameObject target)
+    {
+        if (!targetList.Contains(target))
+            targetList.Add(target);
+    }
+
+    public void RemoveTarget(GameObject target)
+    {
+        targetList.Remove(target);
+    }
+}
