@@ -31,6 +31,10 @@ public class GameTests
         Assert.Equal("(3.0, 0.0, 8.0) 270", Run(60));
         game.player.transform.position = new Vector3(3, 0, 5);
         Assert.Equal("(3.0, 0.0, 7.9) 180", Run(2));
+        LookTowardsComponent look = enemy.GetComponent<LookTowardsComponent>();
+        look.lerp = look.lockX = true;
+        look.lerpSpeed = 9;
+        Assert.Equal("(3.0, 0.0, 7.8) 180", Run(1));
     }
 
     [Fact]

@@ -16,11 +16,11 @@ public class LookTowardsComponent : MonoBehaviour
             Vector3 dirVec = target.position - transform.position;//get the direction vector from enemy to target
 
             if (lockX)
-                dirVec.x = transform.position.x;
+                dirVec.x = 0;
             if (lockY)
-                dirVec.y = transform.position.y;
+                dirVec.y = 0;
             if (lockZ)
-                dirVec.z = transform.position.z;
+                dirVec.z = 0;
 
             Vector3 newDir = Vector3.RotateTowards(transform.forward, dirVec, lerpSpeed * Time.deltaTime, 0.0f);
 
