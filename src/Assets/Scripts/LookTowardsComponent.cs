@@ -12,7 +12,6 @@ public class LookTowardsComponent : MonoBehaviour
     {
         if(lerp)
         {
-            Vector3 eulerAngles = transform.eulerAngles;
             Vector3 dirVec = target.position - transform.position;//get the direction vector from enemy to target
 
             if (lockX)
