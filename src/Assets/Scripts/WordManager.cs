@@ -31,7 +31,7 @@ public class WordAttack : MonoBehaviour
     {
         if(isFlying)
             if (enemyTarget != null)
-                transform.transform.position = Vector3.MoveTowards(transform.position, enemyTarget.transform.position, flySpeed * Time.deltaTime);
+                transform.position = Vector3.MoveTowards(transform.position, enemyTarget.transform.position, flySpeed * Time.deltaTime);
 	}
 
     public void Setup (string text, GameObject target, WordManager wmRef)
