@@ -9,7 +9,7 @@ public class HealthComponent : MonoBehaviour
 
     public float GetFraction()
     {
-        return (float)current / (float)max;
+        return (float)current / max;
     }
 
     public bool IsDead()
