@@ -16,9 +16,9 @@ public class WordEnemy : MonoBehaviour
 		
 	}
 
-    public void DisplayText(bool i)
+    public void DisplayText(bool show)
     {
-        displayText.SetActive(i);
+        displayText.SetActive(show);
     }
 
     public void DestroyOwner()

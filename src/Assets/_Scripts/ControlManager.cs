@@ -87,8 +87,8 @@ public class ControlManager : MonoBehaviour
     /// <summary>
     /// Public function that displays the input ui when called
     /// </summary>
-    public void DisplayInput(bool i)
+    public void DisplayInput(bool show)
     {
-        inputUI.SetActive(i);
+        inputUI.SetActive(show);
     }
 }
